@@ -1,0 +1,4 @@
+public class HScore
+{
+    public int Score { get; set; }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LoadingCurrent : MonoBehaviour
+{
+    AsyncOperation async;
+
+    // Use this for initialization
+    void Start()
+    {
+        async = Application.LoadLevelAsync(PlayerPrefs.GetInt("CurrentLevel"));
+    }
+}
