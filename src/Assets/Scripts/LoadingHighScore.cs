@@ -10,6 +10,8 @@ public class LoadingHighScore : MonoBehaviour
         data = GameObject.Find("DataManager").GetComponent<DataManager>();
         Debug.Log(data.getHighScore()[0].Score);
         HighScoreNo1();
+        HighScoreNo2();
+        HighScoreNo3();
 	}
 	
 	// Update is called once per frame
