@@ -156,9 +156,11 @@ INSERT INTO level VALUES
 (53, 19, 'EvilZ2', 5, 1.5, 5),
 (54, 19, 'DZombie', 5, 1.5, 5);
 
+-- BossCallSupport goes through a wave's rows and stops on its last one: each wave has two rows or more.
 CREATE TABLE call_support (wave INTEGER, creep_name TEXT, size INTEGER, time_per_unit REAL, time_per_wave REAL);
 INSERT INTO call_support VALUES
 (1, 'LightZombie', 4, 1.5, 3),
+(1, 'FastZombie', 2, 1.5, 3),
 (2, 'FastZombie', 4, 1.5, 3),
 (2, 'Cupidon', 2, 1.5, 3),
 (3, 'HeavyZombie', 2, 1.5, 3),
