@@ -138,7 +138,7 @@ public static class Prefabs
 			bomb.AddComponent<CircleCollider2D>().radius = 0.15f;
 			bomb.AddComponent<EvilZBomb>();
 			Host.AddResource("Prefabs/Enemy/bomb", bomb);
-			GameObject tire = Make("tire", 0, 0, null, "enemy");
+			GameObject tire = Make("tire", 0, 0);
 			Body(tire, 1).bounciness = 0.6f;
 			tire.AddComponent<CircleCollider2D>().radius = 0.3f;
 			tire.AddComponent<TireController>();

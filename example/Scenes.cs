@@ -102,9 +102,9 @@ public static class Scenes
 		Button("effect_1", null, control.buttonEffect1, audio.PlayButtonPress).gameObject.AddComponent<UITexture>();
 		Button("effect_2", null, control.buttonEffect2, audio.PlayButtonPress).gameObject.AddComponent<UITexture>();
 		Button("buy", null, control.buyUpgrade, audio.PlayButtonUpgrade);
-		Button("undo", null, control.Undo, audio.PlayButtonPress);
-		Button("reset", null, control.EraseAllUpgrade, audio.PlayButtonPress);
-		Button("continue", null, control.Continue, audio.PlayButtonPress);
+		Button("undo", null, control.Undo);
+		Button("reset", null, control.EraseAllUpgrade);
+		Button("continue", null, control.Continue);
 	}
 
 	static void HighScore()
