@@ -35,9 +35,9 @@ public static class Player
 		lastLine = line;
 	}
 
-	static void Frame()
+	static void Frame(Action input = null)
 	{
-		Host.Frame();
+		Host.Frame(input);
 		if (Application.loadedLevel != scene)
 		{
 			scene = Application.loadedLevel;
@@ -73,8 +73,7 @@ public static class Player
 				UIButton button = Host.Objects.Where(o => o.name == words[1] && o.activeInHierarchy).Select(o => o.GetComponent<UIButton>()).FirstOrDefault(b => b != null);
 				if (button == null) Output("no button " + words[1]);
 				else if (!button.enabled) Output("button " + words[1] + " is disabled");
-				else button.Click();
-				Frame();
+				Frame(button != null && button.enabled ? button.Click : null);
 				break;
 			case "key" when words.Length == 2 && words[1] == "escape":
 				Input.PressKey(KeyCode.Escape);

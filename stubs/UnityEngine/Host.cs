@@ -249,8 +249,8 @@ namespace UnityEngine
 			}
 		}
 
-		// One frame of 0.02 s of game time.
-		public static void Frame()
+		// One frame of 0.02 s of game time; input, if given, is handled after Start and before Update (as NGUI's clicks).
+		public static void Frame(Action input = null)
 		{
 			Time.deltaTime = FixedStep * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -261,6 +261,7 @@ namespace UnityEngine
 				Physics2D.Step(Time.deltaTime);
 			}
 			StartPending();
+			if (input != null) Run(input);
 			foreach (MonoBehaviour b in Running().Where(b => b.started)) Call(b, "Update", null);
 			foreach (Animator a in objects.Where(o => o.awoken && o.activeInHierarchy).SelectMany(o => o.components.OfType<Animator>()).ToList())
 				a.Tick(Time.deltaTime);
