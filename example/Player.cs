@@ -9,7 +9,7 @@ using UnityEngine;
 public static class Player
 {
 	static string lastLine;
-	static int scene;
+	static int loads;
 
 	// Where the game's lines go; the console unless a test takes them.
 	public static Action<string> Output = Console.WriteLine;
@@ -24,7 +24,7 @@ public static class Player
 		Prefabs.Build();
 		Scenes.Build();
 		Host.LoadScene(0);
-		scene = 0;
+		loads = Host.Loads;
 		Output("loaded " + Application.loadedLevelName + " (0)");
 	}
 
@@ -38,10 +38,10 @@ public static class Player
 	static void Frame(Action input = null)
 	{
 		Host.Frame(input);
-		if (Application.loadedLevel != scene)
+		if (Host.Loads != loads)
 		{
-			scene = Application.loadedLevel;
-			Output("loaded " + Application.loadedLevelName + " (" + scene + ")");
+			loads = Host.Loads;
+			Output("loaded " + Application.loadedLevelName + " (" + Application.loadedLevel + ")");
 		}
 	}
 

@@ -25,6 +25,8 @@ namespace UnityEngine
 		public static Action<string> Output = Console.WriteLine;
 		public static readonly List<string> Errors = new List<string>();
 		public static bool QuitRequested { get; internal set; }
+		// How many scenes were loaded, a reload of the same one included.
+		public static int Loads { get; private set; }
 
 		internal static long NextId() { return ++lastId; }
 		internal static void Print(string line) { Output(line); }
@@ -70,6 +72,7 @@ namespace UnityEngine
 		public static void LoadScene(int index)
 		{
 			sceneToLoad = -1;
+			Loads++;
 			foreach (GameObject o in objects.Where(o => o.Alive && !o.transform.root.gameObject.kept).ToList()) Kill(o);
 			objects.RemoveAll(o => !o.Alive);
 			Application.loadedLevel = index;
