@@ -123,14 +123,6 @@ namespace UnityEngine
 			destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
 		}
 
-		// Marked for destruction this frame (Destroy with no delay).
-		internal static bool Dying(GameObject o)
-		{
-			for (Transform t = o.transform; t != null; t = t.parent)
-				if (destroys.Any(d => d.Key == (Object)t.gameObject && d.Value <= Time.time)) return true;
-			return false;
-		}
-
 		static void Kill(Object obj)
 		{
 			if (obj.destroyed) return;

@@ -73,7 +73,7 @@ namespace UnityEngine
 					if ((ra == null && rb == null) || ra == rb || !a.Overlaps(b)) continue;
 					(long, long) key = (a.id, b.id);
 					now.Add(key);
-					if (touching.Contains(key) || !a.Alive || !b.Alive || Host.Dying(a.gameObject) || Host.Dying(b.gameObject)) continue;
+					if (touching.Contains(key) || !a.Alive || !b.Alive) continue;
 					if (a.isTrigger || b.isTrigger)
 					{
 						Notify(a, "OnTriggerEnter2D", b);
