@@ -78,7 +78,6 @@ namespace UnityEngine
 		public void SetInteger(string name, int value) { parameters[name] = value; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
-		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
 
 		// Host side: a function fired every interval seconds while the test holds.
 		public void AddEvent(string function, Func<Animator, bool> test, float interval)

@@ -32,10 +32,7 @@ namespace UnityEngine
 		public static void Quit() { Host.QuitRequested = true; }
 	}
 
-	public class AsyncOperation
-	{
-		public bool isDone { get { return false; } }
-	}
+	public class AsyncOperation { }
 
 	// Kept in a plain key=value file in persistentDataPath, written on each set.
 	public static class PlayerPrefs
@@ -87,7 +84,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Print(message == null ? "Null" : message.ToString()); }
-		public static void LogError(object message) { Host.Error(message == null ? "Null" : message.ToString()); }
 	}
 
 	public enum KeyCode { None, Escape }

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyleState active = new GUIStyleState();
 
-		public GUIStyle() { }
 		public GUIStyle(string name) { this.name = name; }
 
 		// Unity looks the name up in the current skin.

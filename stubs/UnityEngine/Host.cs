@@ -36,7 +36,6 @@ namespace UnityEngine
 		public static IEnumerable<GameObject> Objects { get { return objects.Where(o => o.Alive); } }
 
 		public static void AddScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
-		public static int SceneCount { get { return scenes.Count; } }
 		internal static string SceneName(int index) { return scenes[index].Key; }
 		internal static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
 		internal static void RequestLoad(int index) { sceneToLoad = index; }
@@ -81,8 +80,6 @@ namespace UnityEngine
 			foreach (GameObject o in objects.Skip(first).ToList()) Awaken(o);
 		}
 
-		internal static GameObject Root(Object obj) { return obj as GameObject ?? ((Component)obj).gameObject; }
-
 		internal static void Awaken(GameObject o)
 		{
 			if (o.awoken || o.prefab || !o.activeInHierarchy) return;
@@ -93,12 +90,11 @@ namespace UnityEngine
 
 		internal static void Awake(MonoBehaviour b) { Call(b, "Awake", null); }
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
-			if (original is Component c) return Root(Clone(c.gameObject, position, rotation)).components[c.gameObject.components.IndexOf(c)];
 			GameObject copy = CloneTree((GameObject)original, null);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			Awaken(copy);
 			return copy;
 		}
@@ -108,8 +104,6 @@ namespace UnityEngine
 			GameObject copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name);
 			copy.tag = source.tag;
 			copy.activeSelf = source.activeSelf;
-			copy.transform.localPosition = source.transform.localPosition;
-			copy.transform.localRotation = source.transform.localRotation;
 			if (parent != null) copy.transform.parent = parent;
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localRotation = source.transform.localRotation;

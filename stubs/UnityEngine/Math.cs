@@ -29,7 +29,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -121,12 +120,6 @@ namespace UnityEngine
 		public Vector3 MultiplyPoint(Vector3 p)
 		{
 			return position + rotation * new Vector3(p.x * scale.x, p.y * scale.y, p.z * scale.z);
-		}
-
-		public Vector3 InverseMultiplyPoint(Vector3 p)
-		{
-			Vector3 r = Quaternion.Inverse(rotation) * (p - position);
-			return new Vector3(r.x / scale.x, r.y / scale.y, r.z / scale.z);
 		}
 	}
 

@@ -28,7 +28,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static Object Instantiate(Object original) { return Host.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Clone(original, position, rotation); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Host.Clone(original, position, rotation); }
 
@@ -36,8 +35,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { if (obj) Host.ScheduleDestroy(obj, t); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go) go.transform.root.gameObject.kept = true;
+			((GameObject)obj).transform.root.gameObject.kept = true;
 		}
 	}
 
@@ -50,8 +48,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
