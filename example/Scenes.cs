@@ -50,6 +50,14 @@ public static class Scenes
 		return Prefabs.Make(name, 0, 0, parent).AddComponent<UILabel>();
 	}
 
+	// A cloud drifting at the speed its script gives its body.
+	static T Cloud<T>(string name, float x, float y) where T : Component
+	{
+		GameObject o = Prefabs.Make(name, x, y);
+		o.AddComponent<Rigidbody2D>().gravityScale = 0;
+		return o.AddComponent<T>();
+	}
+
 	static DataManager Data()
 	{
 		GameObject o = Prefabs.Make("DataManager", 0, 0);
@@ -67,9 +75,7 @@ public static class Scenes
 		gui.skin = Skin(21, 14, "Continue", 17, "NewGame", 20, "HighScore");
 		Prefabs.Sounds(o, 2);
 		Prefabs.Make("Language", 0, 0).AddComponent<DefaultLanguage>().languageIndex = Language;
-		GameObject cloud = Prefabs.Make("cloud", 0, 2.5f);
-		cloud.AddComponent<Rigidbody2D>().gravityScale = 0;
-		cloud.AddComponent<StartScreenCloud>();
+		Cloud<StartScreenCloud>("cloud", 0, 2.5f);
 		Button("share", null, gui.ShareFacebook);
 	}
 
@@ -184,13 +190,9 @@ public static class Scenes
 		TweenPosition second = title.AddComponent<TweenPosition>();
 		second.enabled = false;
 		second.onFinished.Add(tweening.DestroyGameObject);
-		Prefabs.Make("cloud1", -6f, 3f).AddComponent<Rigidbody2D>().gravityScale = 0;
-		GameObject.Find("cloud1").AddComponent<cloud1>();
-		Prefabs.Make("cloud2", 6f, 3f).AddComponent<Rigidbody2D>().gravityScale = 0;
-		GameObject.Find("cloud2").AddComponent<cloud2>();
-		GameObject cloud = Prefabs.Make("cloud", 2f, 3.3f);
-		cloud.AddComponent<Rigidbody2D>().gravityScale = 0;
-		cloud.AddComponent<CloudController>().speed = 0.3f;
+		Cloud<cloud1>("cloud1", -6f, 3f);
+		Cloud<cloud2>("cloud2", 6f, 3f);
+		Cloud<CloudController>("cloud", 2f, 3.3f).speed = 0.3f;
 
 		if (boss)
 		{

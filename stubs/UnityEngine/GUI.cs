@@ -70,7 +70,6 @@ namespace UnityEngine
 		{
 			if (released) GUIUtility.hotControl = 0;
 			Drawn = drawing;
-			matrix = Matrix4x4.identity;
 		}
 
 		static Rect Record(string kind, Rect r, string text, string style)
