@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -51,10 +52,7 @@ public class BossTests : GameTest
 
 		Run("click 590 330", "wait 0.02");
 		Assert.Contains("loaded HighScore (26)", Lines);
-		Assert.Equal("205000", Label("No1"));
-		// Only two scores are saved: LoadingHighScore.HighScoreNo3 reads a third row.
-		Assert.Contains("ArgumentOutOfRangeException", Assert.Single(Host.Errors));
-		Host.Errors.Clear();
+		Assert.Equal(new[] { "205000", "5000", "" }, new[] { "No1", "No2", "No3" }.Select(Label));
 	}
 
 	[Fact]

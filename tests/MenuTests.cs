@@ -85,15 +85,18 @@ public class MenuTests : GameTest
 	[Fact]
 	public void HighScoreShowsTheThreeBestTotalsAndBackReturnsToStart()
 	{
-		Host.LoadScene(2);
-		DataManager data = Find<DataManager>("DataManager");
-		foreach (int score in new[] { 300, 900, 100, 500 }) data.SavePoint(score);
-		Host.LoadScene(0);
+		// A fresh install: the three placeholder rows leave the lines empty.
 		Run("wait 0.02", "click 360 348", "wait 0.02");
 		Assert.Equal("loaded HighScore (26)", Loaded()[0]);
-		Assert.Equal(new[] { "900", "500", "300" }, new[] { "No1", "No2", "No3" }.Select(Label));
+		Assert.Equal(new[] { "", "", "" }, new[] { "No1", "No2", "No3" }.Select(Label));
+		Find<DataManager>("DataManager").SavePoint(300);
 		Run("press back");
 		Assert.Equal("loaded Start (0)", Loaded()[0]);
+		Run("click 360 348", "wait 0.02");
+		Assert.Equal(new[] { "300", "", "" }, new[] { "No1", "No2", "No3" }.Select(Label));
+		foreach (int score in new[] { 900, 100, 500 }) Find<DataManager>("DataManager").SavePoint(score);
+		Run("press back", "click 360 348", "wait 0.02");
+		Assert.Equal(new[] { "900", "500", "300" }, new[] { "No1", "No2", "No3" }.Select(Label));
 	}
 
 	[Fact]

@@ -286,7 +286,7 @@ public class StageTests : GameTest
 		Assert.Equal(7, PlayerPrefs.GetInt("NextLevel"));
 		Assert.Equal(1, PlayerPrefs.GetInt("WinOrLose"));
 		Assert.Equal(1250, PlayerPrefs.GetInt("TotalScore"));
-		Assert.Equal(new[] { 1250, 1100 }, Find<DataManager>("DataManager").getHighScore().Select(h => h.Score));
+		Assert.Equal(new[] { 1250, 1100, 0 }, Find<DataManager>("DataManager").getHighScore().Select(h => h.Score));
 	}
 
 	[Fact]

@@ -176,3 +176,4 @@ INSERT INTO level_gain_point VALUES
 (16, 400), (17, 420), (18, 440), (19, 460), (20, 500);
 
 CREATE TABLE HighScore (Score INTEGER);
+INSERT INTO HighScore VALUES (0), (0), (0);
