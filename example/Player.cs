@@ -10,6 +10,8 @@ public static class Player
 {
 	static string lastLine;
 	static int loads;
+	// False while a scene just loaded has not drawn its first frame.
+	static bool drawn;
 
 	// Where the game's lines go; the console unless a test takes them.
 	public static Action<string> Output = Console.WriteLine;
@@ -26,6 +28,7 @@ public static class Player
 		Host.LoadScene(0);
 		loads = Host.Loads;
 		Output("loaded " + Application.loadedLevelName + " (0)");
+		Frame();
 	}
 
 	// Like Unity's console with Collapse on: a line repeated frame after frame is printed once.
@@ -38,7 +41,8 @@ public static class Player
 	static void Frame(Action input = null)
 	{
 		Host.Frame(input);
-		if (Host.Loads != loads)
+		drawn = Host.Loads == loads;
+		if (!drawn)
 		{
 			loads = Host.Loads;
 			Output("loaded " + Application.loadedLevelName + " (" + Application.loadedLevel + ")");
@@ -91,11 +95,13 @@ public static class Player
 				Output("commands: click X Y | swipe X1 Y1 X2 Y2 | press NAME | key escape | wait SECONDS | show | quit");
 				break;
 		}
+		// As in Unity, a scene loaded by the command is on screen at once.
+		while (!drawn && !Host.QuitRequested) Frame();
 		if (Host.QuitRequested) Output("quit");
 		return !Host.QuitRequested;
 	}
 
-	// The screen: the last frame's GUI, the NGUI labels, popups and disabled buttons, the texts, the enemies.
+	// The screen: the last frame's GUI, the NGUI labels, popups and disabled buttons, the texts, the enemies and their missiles.
 	public static string Show()
 	{
 		StringBuilder s = new StringBuilder("scene " + Application.loadedLevelName + " (" + Application.loadedLevel + ")\n");
@@ -104,12 +110,20 @@ public static class Player
 		{
 			UILabel label = o.GetComponent<UILabel>();
 			if (label != null && label.enabled && label.text != "") s.Append("label " + o.name + ": " + label.text + "\n");
-			if (o.GetComponents<UITweener>().Any(t => t.enabled) || o.GetComponents<SpringPosition>().Any(t => t.enabled))
+			// A spring after the first sends the menu away (PauseButton's springUp).
+			if (o.GetComponents<UITweener>().Any(t => t.enabled) || o.GetComponents<SpringPosition>().Take(1).Any(t => t.enabled))
 				s.Append("popup " + o.name + "\n");
 			UIButton button = o.GetComponent<UIButton>();
 			if (button != null && !button.enabled) s.Append("disabled button " + o.name + "\n");
 			GUIText text = o.GetComponent<GUIText>();
 			if (text != null && text.enabled && text.text != "") s.Append("text " + text.text + "\n");
+		}
+		foreach (GameObject o in Host.Objects.Where(o => o.activeInHierarchy))
+		{
+			string name = o.name.Replace("(Clone)", "");
+			if (o.tag != "enemy" && !Prefabs.Missiles.Contains(name)) continue;
+			Vector3 p = Camera.main.WorldToScreenPoint(o.transform.position);
+			s.Append((o.tag == "enemy" ? "enemy " : "missile ") + name + " " + (int)Math.Round(p.x) + " " + (int)Math.Round(Screen.height - p.y) + "\n");
 		}
 		s.Append("enemies " + GameObject.FindGameObjectsWithTag("enemy").Length);
 		return s.ToString();

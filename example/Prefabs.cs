@@ -8,6 +8,8 @@ public static class Prefabs
 {
 	public static readonly string[] Creeps = { "LightZombie", "LightZombie2", "FastZombie", "FastZombie2", "Cupidon", "Cupidon2", "Cupidon3", "Cupidon4",
 		"MedusaZ", "MedusaZ2", "HeavyZombie", "TankerZombie", "EvilZ", "EvilZ2", "DZombie" };
+	// What the creeps and the boss send at the temple.
+	public static readonly string[] Missiles = { "gorgon_arrow", "bomb", "tire", "fire" };
 
 	public static GameObject Spear, Rock, Bow, ArrowMultishoot, DisplayDame;
 	public static GameObject[] KillBonus;

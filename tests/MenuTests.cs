@@ -107,6 +107,8 @@ public class MenuTests : GameTest
 		Host.LoadScene(22);
 		Wait();
 		Assert.Equal(2, Application.loadedLevel);
+		// Stage1's first frame saved CurrentLevel 2.
+		PlayerPrefs.SetInt("CurrentLevel", 4);
 		PlayerPrefs.SetInt("Stage", 1);
 		Host.LoadScene(22);
 		Wait();
