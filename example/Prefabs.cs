@@ -69,7 +69,7 @@ public static class Prefabs
 		if (!attackRanges.TryGetValue(creep, out range))
 		{
 			SimpleSQL.SimpleSQLManager db = GameObject.Find("DataManager").GetComponent<SimpleSQL.SimpleSQLManager>();
-			attackRanges[creep] = range = db.Query<Enemy>("SELECT * FROM creep WHERE name = ?", creep.Replace("EvilZ2", "EvilZ"))[0].attackRange;
+			attackRanges[creep] = range = db.Query<Enemy>("SELECT * FROM creep WHERE name = ?", creep)[0].attackRange;
 		}
 		return range;
 	}

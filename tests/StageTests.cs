@@ -234,7 +234,7 @@ public class StageTests : GameTest
 		for (int i = 0; i < creeps.Length; i++)
 		{
 			string name = Prefabs.Creeps[i];
-			Enemy row = db.Query<Enemy>("SELECT * FROM creep WHERE name = ?", name == "EvilZ2" ? "EvilZ" : name)[0];
+			Enemy row = db.Query<Enemy>("SELECT * FROM creep WHERE name = ?", name)[0];
 			MonoBehaviour script = creeps[i].GetComponent<MonoBehaviour>();
 			Assert.Equal(row.hp, Field(script, "hp"));
 			Assert.Equal(row.damage, Field(script, "damage"));

@@ -97,7 +97,8 @@ INSERT INTO creep VALUES
 (11, 'HeavyZombie', 300, 0.4, 20, 1.3, 150),
 (12, 'EvilZ', 120, 0.8, 20, 3.5, 120),
 (13, 'TankerZombie', 500, 0.3, 30, 1.5, 250),
-(14, 'DZombie', 250, 1.0, 20, 1.5, 180);
+(14, 'DZombie', 250, 1.0, 20, 1.5, 180),
+(15, 'EvilZ2', 170, 0.7, 25, 3.5, 150);
 
 CREATE TABLE level (id INTEGER PRIMARY KEY, level INTEGER, creep_name TEXT, size INTEGER, time_per_unit REAL, time_next_wave REAL);
 INSERT INTO level VALUES

@@ -120,7 +120,7 @@ public class DataManager : MonoBehaviour {
 	}
 
 	public List<Enemy> getEvilZ2Stat() {
-		string query = "SELECT * FROM creep WHERE name = 'EvilZ'";
+		string query = "SELECT * FROM creep WHERE name = 'EvilZ2'";
 		List<Enemy> listQuery = dbManager.Query<Enemy>(query);
 		return listQuery;
 	}
