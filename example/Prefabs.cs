@@ -162,7 +162,7 @@ public static class Prefabs
 			ArrowMultishoot = Weapon("arrowMultishoot");
 			BowController multi = Box<BowController>(ArrowMultishoot, 0.15f, 0.15f, false);
 			multi.inGround = inGround; multi.displayDame = DisplayDame; multi.projectTileLine = dot; multi.poisonEffect = poisonArrow;
-			ArrowMultishoot.AddComponent<ArrowMultiShoot>();
+			ArrowMultishoot.AddComponent<ArrowMultiShot>();
 
 			Rock = Weapon("rock");
 			Rock.GetComponent<Rigidbody2D>().bounciness = 0.6f;

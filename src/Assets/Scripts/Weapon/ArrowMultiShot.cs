@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ArrowMultiShoot : MonoBehaviour {
+public class ArrowMultiShot : MonoBehaviour {
 	 
 	private float shootPower;
 	private float shootScale;
