@@ -97,7 +97,10 @@ public class StageTests : GameTest
 		Run("wait 6");
 		foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy")) Kill(e);
 		// The two first killed together (a double kill); the temple already battered down to 40: the next three finish it.
+		AudioSource damaged = temple.GetComponents<AudioSource>()[0];
+		Assert.False(damaged.isPlaying);
 		GameObject.Find("target").SendMessage("ApplyDame", 960);
+		Assert.True(damaged.isPlaying);
 		Run("wait 22.2");
 		Assert.Equal(30, temple.getHealth());
 		Assert.DoesNotContain("popup gameover", Player.Show());

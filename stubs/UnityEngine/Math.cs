@@ -134,6 +134,7 @@ namespace UnityEngine
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
+		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 	}
 
 	public struct Rect

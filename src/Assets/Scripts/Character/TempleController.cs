@@ -48,8 +48,8 @@ public class TempleController : MonoBehaviour {
 			health = health - dame;
 			float percent = ((float)health/(float)maxHealth)*100; 
 			anim.SetFloat("percent", percent);
-			//sound damaged
-			if(percent == 80 || percent == 60 || percent == 40 || percent == 20)
+			//sound damaged when the health falls to or past 80, 60, 40 or 20 percent
+			if(health > 0 && Mathf.CeilToInt(health*5f/maxHealth) < Mathf.CeilToInt((health + dame)*5f/maxHealth))
 			{
 				templeDamaged.Play();
 			}
