@@ -163,6 +163,13 @@ public class WeaponTests : GameTest
 		Assert.Equal(new[] { 100 - 45, 100 - 36, 100 }, row.Select(Hp));
 		Assert.Equal(new[] { 0.48, 0.48, 0.6 }, row.Select(z => System.Math.Round(Velocity(z), 3)));
 		Assert.Empty(Clones("rock"));
+		// a critical hit doubles that hit only: 45 × 2, then 45 × 0.8 × 2
+		foreach (GameObject z in row) Object.Destroy(z);
+		Critical(100);
+		Run("wait 2.6");
+		row = new[] { Place("LightZombie", -3.5f), Place("LightZombie", -2.5f), Place("LightZombie", -1.5f) };
+		Run(Straight, "wait 0.5");
+		Assert.Equal(new[] { 100 - 90, 100 - 72, 100 }, row.Select(Hp));
 	}
 
 	[Fact]

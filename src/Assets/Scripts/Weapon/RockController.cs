@@ -90,13 +90,14 @@ public class RockController : MonoBehaviour {
 					Destroy(gameObject);
 				}
 				
+				float hitDamage = damage;
 				if(checkCritical < criticalChance)
 				{
-					damage = damage*2;
+					hitDamage = damage*2;
 					Instantiate(Resources.Load("Prefabs/Effect/critical"), new Vector2(transform.position.x,transform.position.y + 0.2f), Quaternion.identity);
 				}
-				other.transform.parent.SendMessage("ApplyDame",damage*0.5f);
-				DisplayDame((int)damage/2);
+				other.transform.parent.SendMessage("ApplyDame",hitDamage*0.5f);
+				DisplayDame((int)hitDamage/2);
 				
 				float[] slowdown ={slow, duration};
 				other.transform.parent.SendMessage("SlowDown", slowdown);
@@ -131,14 +132,15 @@ public class RockController : MonoBehaviour {
 					Destroy(gameObject);
 				}
 				
+				float hitDamage = damage;
 				if(checkCritical < criticalChance)
 				{
-					damage = damage*2;
+					hitDamage = damage*2;
 					Instantiate(Resources.Load("Prefabs/Effect/critical"), new Vector2(transform.position.x,transform.position.y + 0.2f), Quaternion.identity);
 				}
 				
-				other.transform.parent.SendMessage("ApplyDame",damage);
-				DisplayDame((int)damage);
+				other.transform.parent.SendMessage("ApplyDame",hitDamage);
+				DisplayDame((int)hitDamage);
 				
 				float[] slowdown ={slow, duration};
 				other.transform.parent.SendMessage("SlowDown", slowdown);
@@ -188,14 +190,15 @@ public class RockController : MonoBehaviour {
 					}
 					
 					
+					float hitDamage = damage;
 					if(checkCritical < criticalChance)
 					{
-						damage = damage*2;
+						hitDamage = damage*2;
 						Instantiate(Resources.Load("Prefabs/Effect/critical"), new Vector2(transform.position.x,transform.position.y + 0.2f), Quaternion.identity);
 					}
 					
-					other.transform.parent.SendMessage("ApplyDame",damage);
-					DisplayDame((int)damage);
+					other.transform.parent.SendMessage("ApplyDame",hitDamage);
+					DisplayDame((int)hitDamage);
 					
 					float[] slowdown ={slow, duration};
 					other.transform.parent.SendMessage("SlowDown", slowdown);
@@ -220,14 +223,15 @@ public class RockController : MonoBehaviour {
 						Destroy(gameObject);
 					}
 					
+					float hitDamage = damage;
 					if(checkCritical < criticalChance)
 					{
-						damage = damage*2;
+						hitDamage = damage*2;
 						Instantiate(Resources.Load("Prefabs/Effect/critical"), new Vector2(transform.position.x,transform.position.y + 0.2f), Quaternion.identity);
 					}
 					
-					other.transform.parent.SendMessage("ApplyDame",damage/2);
-					DisplayDame((int)damage/2);
+					other.transform.parent.SendMessage("ApplyDame",hitDamage/2);
+					DisplayDame((int)hitDamage/2);
 					
 					float[] slowdown ={slow, duration};
 					other.transform.parent.SendMessage("SlowDown", slowdown);
