@@ -438,6 +438,7 @@ public class UpgradeGUI : MonoBehaviour
         this.tipTitle = "";
         this.point = PlayerPrefs.GetInt("PrevUpgradePoint");
         this.cost = 0;
+        this.upgradeChoose = 0;
 
         this.SetWeaponButtonBackground(this.currentWeaponLevel);
     }
