@@ -162,7 +162,7 @@ public class GameControl : MonoBehaviour
 	
 		if(counter == 2)
 		{
-			GameObject e = (GameObject)Instantiate(effect[0],position,Quaternion.identity);
+			GameObject e = Instantiate(effect[0],position,Quaternion.identity);
             point += 100;
             doublekillCount += 1;
 			Destroy (e,1.2f);
@@ -170,21 +170,21 @@ public class GameControl : MonoBehaviour
 		}
 		if(counter == 4)
 		{
-			GameObject e = (GameObject)Instantiate(effect[1],position,Quaternion.identity);
+			GameObject e = Instantiate(effect[1],position,Quaternion.identity);
 			Destroy (e,1.2f);
             point += 150;
             multikillCount += 1;
 		}
         if (counter == 5)
         {
-			GameObject e = (GameObject)Instantiate(effect[2],position,Quaternion.identity);
+			GameObject e = Instantiate(effect[2],position,Quaternion.identity);
 			Destroy (e,1.2f);
             point += 400;
             megakillCount += 1;
         }
 		if(counter >= 6)
 		{
-			GameObject e = (GameObject)Instantiate(effect[3],position,Quaternion.identity);
+			GameObject e = Instantiate(effect[3],position,Quaternion.identity);
 			Destroy (e,1.2f);
             ultrakillcount += 1;
             point += 500;

@@ -46,7 +46,7 @@ public class TempleController : MonoBehaviour {
 		if(health > 0)
 		{
 			health = health - dame;
-			float percent = ((float)health/(float)maxHealth)*100; 
+			float percent = ((float)health/maxHealth)*100; 
 			anim.SetFloat("percent", percent);
 			//sound damaged when the health falls to or past 80, 60, 40 or 20 percent
 			if(health > 0 && Mathf.CeilToInt(health*5f/maxHealth) < Mathf.CeilToInt((health + dame)*5f/maxHealth))

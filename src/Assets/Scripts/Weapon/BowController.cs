@@ -25,7 +25,7 @@ public class BowController : MonoBehaviour {
 	void DisplayProjectTitleLine()
 	{
 		//emit dots
-		GameObject dot = Instantiate(projectTileLine, transform.position, Quaternion.identity) as GameObject;
+		GameObject dot = Instantiate(projectTileLine, transform.position, Quaternion.identity);
 	}
 	
 	// Use this for initialization
@@ -53,7 +53,7 @@ public class BowController : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("CurrentPower1Level") >= 1)
 		{
-			GameObject psn = Instantiate(poisonEffect, transform.position, transform.rotation) as GameObject;
+			GameObject psn = Instantiate(poisonEffect, transform.position, transform.rotation);
 			psn.transform.parent = this.gameObject.transform;
 		}
 	}
@@ -62,7 +62,7 @@ public class BowController : MonoBehaviour {
 	{
 		if(other.collider.tag == "ground")
 		{
-			GameObject MyArrow = Instantiate(inGround, transform.position, transform.rotation) as GameObject;
+			GameObject MyArrow = Instantiate(inGround, transform.position, transform.rotation);
 			
 			Destroy(this.gameObject);
 			Destroy(MyArrow, 2f);
@@ -156,7 +156,7 @@ public class BowController : MonoBehaviour {
 	void DisplayDame(float dame)
 	{
 		//show dame
-		GameObject damageText= Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity) as GameObject;
+		GameObject damageText= Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 		damageText.GetComponent<GUIText>().text = "-"+ dame.ToString();
 	}
 	

@@ -24,7 +24,7 @@ public class RockController : MonoBehaviour {
 	
 	void DisplayProjectTitleLine()
 	{
-		GameObject dot = Instantiate(projectTileLine, transform.position, Quaternion.identity) as GameObject;
+		GameObject dot = Instantiate(projectTileLine, transform.position, Quaternion.identity);
 	}
 	
 	// Use this for initialization
@@ -324,7 +324,7 @@ public class RockController : MonoBehaviour {
 	
 	void DisplayDame(int dame)
 	{
-		GameObject damageText= Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity) as GameObject;
+		GameObject damageText= Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 		damageText.GetComponent<GUIText>().text = "-"+ dame.ToString();
 	}
 	

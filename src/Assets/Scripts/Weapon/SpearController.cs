@@ -49,7 +49,7 @@ public class SpearController : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("CurrentPower1Level") >= 1)
 		{
-			GameObject fr = Instantiate(fire, transform.position, transform.rotation) as GameObject;
+			GameObject fr = Instantiate(fire, transform.position, transform.rotation);
 			fr.transform.parent = this.gameObject.transform;
 		}
 	}
@@ -58,7 +58,7 @@ public class SpearController : MonoBehaviour {
 	{
 		if(other.collider.tag == "ground")
 		{
-			GameObject MySpear = Instantiate(inGround, transform.position, transform.rotation) as GameObject;
+			GameObject MySpear = Instantiate(inGround, transform.position, transform.rotation);
 			
 			Destroy(this.gameObject);
 			Destroy(MySpear, 2f);
@@ -100,12 +100,12 @@ public class SpearController : MonoBehaviour {
 		//lightning at the hit point, strike from power level 3
 		if(PlayerPrefs.GetInt("CurrentPower2Level") >= 1)
 		{
-			GameObject lgt = Instantiate(lightning, this.gameObject.transform.GetChild(0).position, Quaternion.identity) as GameObject;
+			GameObject lgt = Instantiate(lightning, this.gameObject.transform.GetChild(0).position, Quaternion.identity);
 			Destroy(lgt, 0.5f);
 		}
 		if(PlayerPrefs.GetInt("CurrentPower2Level") >= 3)
 		{
-			GameObject strike = Instantiate(lightningStrike, this.gameObject.transform.GetChild(0).position, Quaternion.identity) as GameObject;
+			GameObject strike = Instantiate(lightningStrike, this.gameObject.transform.GetChild(0).position, Quaternion.identity);
 			Destroy(strike, 0.5f);
 		}
 		Destroy(this.gameObject);
@@ -134,7 +134,7 @@ public class SpearController : MonoBehaviour {
 	void DisplayDame(float dame)
 	{
 		//show dame
-		GameObject damageText= Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity) as GameObject;
+		GameObject damageText= Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 		damageText.GetComponent<GUIText>().text = "-"+ dame.ToString();
 	}
 }

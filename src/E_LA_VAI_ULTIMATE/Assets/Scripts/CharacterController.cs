@@ -124,7 +124,7 @@ public class CharacterController : MonoBehaviour {
 				if (weaponIndex==2 && PlayerPrefs.GetInt("CurrentPower2Level")>=1){
 					angle+=angleDiff*(arrowNumbers-1);
 					for (int i = 0; i<arrowNumbers; i++){
-						GameObject newWeapon = Instantiate(arrowMultishoot, shootPoint.transform.position, Quaternion.Euler(0,0,angle + 270)) as GameObject;
+						GameObject newWeapon = Instantiate(arrowMultishoot, shootPoint.transform.position, Quaternion.Euler(0,0,angle + 270));
 						float[] shootPara = new float[2]{shootPower,shootScale};
 						newWeapon.SendMessage("ApplyShootPower", shootPara);
 						angle-=angleDiff;
@@ -133,7 +133,7 @@ public class CharacterController : MonoBehaviour {
 
 				}
 				else
-				{GameObject newWeapon = Instantiate(weapon[weaponIndex], shootPoint.transform.position, Quaternion.Euler(0,0,270f + angle)) as GameObject;	
+				{GameObject newWeapon = Instantiate(weapon[weaponIndex], shootPoint.transform.position, Quaternion.Euler(0,0,270f + angle));	
 				shootVector=new Vector2 (0.7f, 0.2f);
 				if (weaponIndex==0)
 					newWeapon.GetComponent<Rigidbody2D>().velocity =shootVector * 3.9f;
@@ -150,7 +150,7 @@ public class CharacterController : MonoBehaviour {
 				if (weaponIndex==2 && PlayerPrefs.GetInt("CurrentPower2Level")>=1){
 					angle+=angleDiff*(arrowNumbers-1);
 					for (int i = 0; i<arrowNumbers; i++){
-						GameObject newWeapon = Instantiate(arrowMultishoot, shootPoint.transform.position, Quaternion.Euler(0,0,angle + 270)) as GameObject;
+						GameObject newWeapon = Instantiate(arrowMultishoot, shootPoint.transform.position, Quaternion.Euler(0,0,angle + 270));
 						float[] shootPara = new float[2]{shootPower,shootScale};
 						newWeapon.SendMessage("ApplyShootPower", shootPara);
 						angle-=angleDiff;
@@ -162,7 +162,7 @@ public class CharacterController : MonoBehaviour {
 			
 				}
 				else
-				{GameObject newWeapon = Instantiate(weapon[weaponIndex], shootPoint.transform.position, Quaternion.Euler(0,0,270f + angle)) as GameObject;
+				{GameObject newWeapon = Instantiate(weapon[weaponIndex], shootPoint.transform.position, Quaternion.Euler(0,0,270f + angle));
 				newWeapon.GetComponent<Rigidbody2D>().velocity =shootVector * shootPower * shootScale;
 				audios[weaponIndex].Play();}
 				stamina-=staminaPerShoot*staminaCost;
@@ -234,7 +234,7 @@ public class CharacterController : MonoBehaviour {
 
 	void DisplayDame(float dame){
 		
-		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity) as GameObject; 
+		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity); 
 		display.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 
 	}

@@ -20,7 +20,7 @@ public class FireEffect : MonoBehaviour {
 			GetBurnStat ();
 			Debug.Log ("burn");
 			GameObject burn = Resources.Load("Prefabs/Effect/Burn") as GameObject;
-			GameObject burnFire = Instantiate(burn, other.transform.position, Quaternion.identity) as GameObject;
+			GameObject burnFire = Instantiate(burn, other.transform.position, Quaternion.identity);
 			burnFire.transform.parent=other.transform;
 			float[] burnStat = new float[2]{dame, duration};
 

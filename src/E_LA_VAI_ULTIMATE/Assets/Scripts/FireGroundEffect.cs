@@ -36,7 +36,7 @@ public class FireGroundEffect : MonoBehaviour {
 
 	void DisplayDame(float dame){
 		
-		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity) as GameObject; 
+		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity); 
 		display.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 
 	}

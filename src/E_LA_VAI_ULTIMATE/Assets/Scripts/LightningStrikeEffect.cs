@@ -24,7 +24,7 @@ public class LightningStrikeEffect : MonoBehaviour {
 	}
 	void DisplayDame(float dame){
 		
-		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity) as GameObject; 
+		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity); 
 		display.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 		
 	}

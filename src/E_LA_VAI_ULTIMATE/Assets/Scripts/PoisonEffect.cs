@@ -35,7 +35,7 @@ public class PoisonEffect : MonoBehaviour {
 	}
 	void DisplayDame(float dame){
 
-		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity) as GameObject; 
+		GameObject display=Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity); 
 		display.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 		
 	}

@@ -221,7 +221,7 @@ public class BossController : MonoBehaviour {
 	}
 
 	void DisplayDame(float dame){
-		GameObject dis = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity) as GameObject;
+		GameObject dis = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity);
 		dis.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 
 	}

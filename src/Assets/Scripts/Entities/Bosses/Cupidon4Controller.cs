@@ -71,7 +71,7 @@ public class Cupidon4Controller : MonoBehaviour {
 			control.setPosition (this.gameObject.transform.position);
 			control.UpdateEnemyKilled ();
 			control.UpdatePoint (gain_score);
-			GameObject obj = Instantiate (gameObjectDie, this.transform.position, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate (gameObjectDie, this.transform.position, Quaternion.identity);
 			
 			if (PlayerPrefs.GetInt("ChosenWeapon") == 0 && PlayerPrefs.GetInt ("CurrentPower1Level") >= 1)
 			{
@@ -122,7 +122,7 @@ public class Cupidon4Controller : MonoBehaviour {
 		Destroy (hit, 0.5f);
 	}
 	void DisplayDame(float dame){
-		GameObject dis = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity) as GameObject;
+		GameObject dis = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity);
 		dis.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 		
 	}

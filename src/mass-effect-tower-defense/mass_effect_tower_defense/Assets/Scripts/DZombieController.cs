@@ -124,7 +124,7 @@ public class DZombieController : MonoBehaviour {
 	
 	void DisplayDame(float dame)
 	{
-		GameObject dame_display = Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity) as GameObject;
+		GameObject dame_display = Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity);
 				dame_display.GetComponent<GUIText>().text = "-" + dame.ToString();
 	}
 }

@@ -137,7 +137,7 @@ public class EvilZ2Controller : MonoBehaviour {
 	
 	void DisplayDame(float dame)
 	{
-		GameObject dame_display = Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity) as GameObject;
+		GameObject dame_display = Instantiate(displayDame, Camera.main.WorldToViewportPoint(transform.position), Quaternion.identity);
 				dame_display.GetComponent<GUIText>().text = "-" + dame.ToString();
 	}
 }
