@@ -10,7 +10,7 @@ public class tweeningText : MonoBehaviour {
 	
 	public void EnableTween2()
 	{
-		this.tween[1].enabled = (true);
+		this.tween[1].enabled = true;
 	}
 	
 	public void DestroyGameObject()

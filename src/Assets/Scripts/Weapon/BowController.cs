@@ -25,7 +25,7 @@ public class BowController : MonoBehaviour {
 	void DisplayProjectTitleLine()
 	{
 		//emit dots
-		GameObject dot = Instantiate(projectTileLine, transform.position, Quaternion.identity);
+		Instantiate(projectTileLine, transform.position, Quaternion.identity);
 	}
 	
 	// Use this for initialization

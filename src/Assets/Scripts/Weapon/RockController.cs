@@ -24,7 +24,7 @@ public class RockController : MonoBehaviour {
 	
 	void DisplayProjectTitleLine()
 	{
-		GameObject dot = Instantiate(projectTileLine, transform.position, Quaternion.identity);
+		Instantiate(projectTileLine, transform.position, Quaternion.identity);
 	}
 	
 	// Use this for initialization

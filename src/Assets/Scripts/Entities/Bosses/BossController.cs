@@ -131,7 +131,7 @@ public class BossController : MonoBehaviour {
 
 	}
 	void ThrowTire(){
-		GameObject e1 = Instantiate (Resources.Load ("Prefabs/Enemy/tire"),this.transform.position ,Quaternion.identity)  as GameObject;
+		Instantiate (Resources.Load ("Prefabs/Enemy/tire"),this.transform.position ,Quaternion.identity);
 
 
 	}
@@ -275,9 +275,6 @@ public class BossController : MonoBehaviour {
 		}
 
 		GUI.depth = 0;
-
-		// Save current world position to 2d position on screen
-		var position = (Vector2)Camera.main.WorldToViewportPoint(healthBar.transform.position);
 
 		// Calculate health ratio
 		var healthRatio = health / MAX_HEALTH;
