@@ -60,8 +60,8 @@ public class GameControl : MonoBehaviour
         if (Application.loadedLevel != 21 && enemyKilled==enemyInStage)
         {
             
-            GameObject[] attack_terrorist = GameObject.FindGameObjectsWithTag("bomb");
-            foreach (GameObject t in attack_terrorist)
+            GameObject[] bombs = GameObject.FindGameObjectsWithTag("bomb");
+            foreach (GameObject t in bombs)
             {
                 Destroy(t);
             }

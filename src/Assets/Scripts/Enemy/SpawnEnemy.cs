@@ -28,9 +28,9 @@ public class SpawnEnemy : MonoBehaviour {
 		data = GameObject.Find("DataManager").GetComponent<DataManager>();
 		control = GameObject.Find("GameControl").GetComponent<GameControl>();
 		
-		int i = Application.loadedLevel - 1;
-		UnityEngine.Debug.Log("Level: "+i);
-		stageStat = data.getWaveStat(i);
+		int level = Application.loadedLevel - 1;
+		UnityEngine.Debug.Log("Level: "+level);
+		stageStat = data.getWaveStat(level);
 		
 		startWait = 3f;
 		

@@ -143,13 +143,13 @@ public class UpgradeGUI : MonoBehaviour
     void OnGUI()
     {
         //scale the GUI from a 710x400 reference layout
-        float horizontalRatio = 710f;
-        float verticalRatio = 400f;
+        float nativeWidth = 710f;
+        float nativeHeight = 400f;
 
         Vector3 scale;
 
-        scale.x = Screen.width / horizontalRatio;
-        scale.y = Screen.height / verticalRatio;
+        scale.x = Screen.width / nativeWidth;
+        scale.y = Screen.height / nativeHeight;
         scale.z = 1f;
 
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);

@@ -22,7 +22,7 @@ public class BowController : MonoBehaviour {
 	GameControl control;
 	
 	public GameObject projectTileLine;
-	void DisplayProjectTitleLine()
+	void DisplayProjectileLine()
 	{
 		//emit dots
 		Instantiate(projectTileLine, transform.position, Quaternion.identity);
@@ -143,7 +143,7 @@ public class BowController : MonoBehaviour {
 		
 		if(Application.loadedLevel <= 11)
 		{
-			DisplayProjectTitleLine();
+			DisplayProjectileLine();
 		}
 		
 		if(gameObject.transform.position.x > 7.5f || gameObject.transform.position.y  > 4.5)

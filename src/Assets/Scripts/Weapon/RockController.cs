@@ -22,7 +22,7 @@ public class RockController : MonoBehaviour {
 	AudioSource hitEnemy, hitGround;
 	
 	
-	void DisplayProjectTitleLine()
+	void DisplayProjectileLine()
 	{
 		Instantiate(projectTileLine, transform.position, Quaternion.identity);
 	}
@@ -299,7 +299,7 @@ public class RockController : MonoBehaviour {
 		
 		if(Application.loadedLevel <= 11)
 		{
-			DisplayProjectTitleLine();
+			DisplayProjectileLine();
 		}
 		
 	}

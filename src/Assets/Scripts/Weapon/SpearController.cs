@@ -18,7 +18,7 @@ public class SpearController : MonoBehaviour {
 	GameControl control;
 	
 	public GameObject projectTileLine;
-	void DisplayProjectTitleLine()
+	void DisplayProjectileLine()
 	{
 		//emit dots
 		Instantiate(projectTileLine, transform.position, Quaternion.identity);
@@ -121,7 +121,7 @@ public class SpearController : MonoBehaviour {
 		
 		if(Application.loadedLevel <= 11)
 		{
-			DisplayProjectTitleLine();
+			DisplayProjectileLine();
 		}
 		
 		if(gameObject.transform.position.x > 7.5f || gameObject.transform.position.y  > 4.5)

@@ -17,8 +17,8 @@ public class PoisonArrow : MonoBehaviour {
 		if (other.gameObject.tag == "body" || other.gameObject.tag == "head" || other.gameObject.tag == "armor") {
 			float[] burnStat = new float[2]{damePerSecond, duration};
 			other.transform.parent.SendMessage("ApplyBurnDame", burnStat);
-			GameObject burnFire = Instantiate(Resources.Load("Prefabs/Effect/Poison2"),other.transform.position, Quaternion.identity) as GameObject;
-			burnFire.transform.parent=other.transform;			Destroy(burnFire, duration);
+			GameObject poison = Instantiate(Resources.Load("Prefabs/Effect/Poison2"),other.transform.position, Quaternion.identity) as GameObject;
+			poison.transform.parent=other.transform;			Destroy(poison, duration);
 		}
 	}
 }

@@ -27,10 +27,10 @@ public class PoisonEffect : MonoBehaviour {
 			other.transform.parent.SendMessage("ApplyBurnDame", burnStat);
 			other.transform.parent.SendMessage("SlowDown", slowStat);
 
-			GameObject burnFire = Instantiate(Resources.Load("Prefabs/Effect/Poison2"),other.transform.position, Quaternion.identity) as GameObject;
-			burnFire.transform.parent=other.transform;
+			GameObject poison = Instantiate(Resources.Load("Prefabs/Effect/Poison2"),other.transform.position, Quaternion.identity) as GameObject;
+			poison.transform.parent=other.transform;
 
-			Destroy(burnFire, duration);
+			Destroy(poison, duration);
 		}
 	}
 	void DisplayDame(float dame){

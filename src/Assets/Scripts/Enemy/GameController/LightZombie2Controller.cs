@@ -67,7 +67,7 @@ public class LightZombie2Controller : MonoBehaviour {
             control.setPosition(gameObject.transform.position);
             control.UpdateEnemyKilled();
             control.UpdatePoint(gain_score);
-            GameObject m1 = Instantiate(gameObjectDie, transform.position, Quaternion.identity);
+            GameObject dieAnim = Instantiate(gameObjectDie, transform.position, Quaternion.identity);
             if (PlayerPrefs.GetInt("ChosenWeapon") == 0)
             {
                 if (PlayerPrefs.GetInt("CurrentPower1Level") >= 1)
@@ -77,7 +77,7 @@ public class LightZombie2Controller : MonoBehaviour {
                 }
 
             }
-            Destroy(m1, 2f);
+            Destroy(dieAnim, 2f);
         }
     }
 
@@ -126,8 +126,8 @@ public class LightZombie2Controller : MonoBehaviour {
     void Damage()
     {
         target.SendMessage("ApplyDame", damage);
-        GameObject isTarget = (GameObject)Instantiate(Resources.Load("Prefabs/Effect/EnemyHit"), target.transform.position, Quaternion.identity);
-        Destroy(isTarget, 0.5f);
+        GameObject hit = (GameObject)Instantiate(Resources.Load("Prefabs/Effect/EnemyHit"), target.transform.position, Quaternion.identity);
+        Destroy(hit, 0.5f);
     }
 
     private void DisplayDame(float dame)

@@ -69,7 +69,7 @@ public class MedusaZ2Controller : MonoBehaviour {
             control.setPosition(gameObject.transform.position);
             control.UpdateEnemyKilled();
             control.UpdatePoint(gain_score);
-            GameObject m1 = Instantiate(gameObjectDie, transform.position, Quaternion.identity);
+            GameObject dieAnim = Instantiate(gameObjectDie, transform.position, Quaternion.identity);
             if (PlayerPrefs.GetInt("ChosenWeapon") == 0)
             {
                 if (PlayerPrefs.GetInt("CurrentPower1Level") >= 1)
@@ -80,7 +80,7 @@ public class MedusaZ2Controller : MonoBehaviour {
 
             }
 
-            Destroy(m1, 2f);
+            Destroy(dieAnim, 2f);
         }
     }
 

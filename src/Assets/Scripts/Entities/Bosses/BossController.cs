@@ -221,8 +221,8 @@ public class BossController : MonoBehaviour {
 	}
 
 	void DisplayDame(float dame){
-		GameObject dis = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity);
-		dis.GetComponent<GUIText> ().text = "-" + dame.ToString ();
+		GameObject dameText = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity);
+		dameText.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 
 	}
 	void ResetAnimation(){
@@ -263,9 +263,9 @@ public class BossController : MonoBehaviour {
 
 			}
 			GameObject[] enemies = GameObject.FindGameObjectsWithTag ("enemy");
-			foreach (GameObject e1 in enemies) {
-				if (e1.name != "Boss") {
-					Destroy (e1);
+			foreach (GameObject enemy in enemies) {
+				if (enemy.name != "Boss") {
+					Destroy (enemy);
 				}
 			}
 			GameObject.Find ("pause_button").GetComponent<UIButton>().enabled = false;

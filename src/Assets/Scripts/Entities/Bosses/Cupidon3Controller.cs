@@ -71,15 +71,15 @@ public class Cupidon3Controller : MonoBehaviour {
 			control.setPosition (this.gameObject.transform.position);
 			control.UpdateEnemyKilled ();
 			control.UpdatePoint (gain_score);
-			GameObject obj = Instantiate (gameObjectDie, this.transform.position, Quaternion.identity);
+			GameObject dieAnim = Instantiate (gameObjectDie, this.transform.position, Quaternion.identity);
 			
 			if (PlayerPrefs.GetInt("ChosenWeapon") == 0 && PlayerPrefs.GetInt ("CurrentPower1Level") >= 1)
 			{
-				GameObject e1 = Instantiate (Resources.Load ("Prefabs/Effect/Burn"),this.transform.position ,Quaternion.identity)  as GameObject;
-				Destroy (e1, 1f);
+				GameObject burn = Instantiate (Resources.Load ("Prefabs/Effect/Burn"),this.transform.position ,Quaternion.identity)  as GameObject;
+				Destroy (burn, 1f);
 			}
 			
-			Destroy (obj, 2f);
+			Destroy (dieAnim, 2f);
 		}
 	}
 	void ApplyDame(int dame){
@@ -122,8 +122,8 @@ public class Cupidon3Controller : MonoBehaviour {
 		Destroy (hit, 0.5f);
 	}
 	void DisplayDame(float dame){
-		GameObject dis = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity);
-		dis.GetComponent<GUIText> ().text = "-" + dame.ToString ();
+		GameObject dameText = Instantiate (displayDame, Camera.main.WorldToViewportPoint (this.transform.position),Quaternion.identity);
+		dameText.GetComponent<GUIText> ().text = "-" + dame.ToString ();
 		
 	}
 	

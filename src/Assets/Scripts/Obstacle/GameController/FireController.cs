@@ -22,7 +22,7 @@ public class FireController : MonoBehaviour {
     private void Dame()
     {
         target.SendMessage("ApplyDame", damage);
-        GameObject isTarget = (GameObject)Instantiate(Resources.Load("Prefabs/Enemy/fire2"), target.transform.position, Quaternion.identity);
-        Destroy(isTarget, 0.8f);
+        GameObject hit = (GameObject)Instantiate(Resources.Load("Prefabs/Enemy/fire2"), target.transform.position, Quaternion.identity);
+        Destroy(hit, 0.8f);
     }
 }
