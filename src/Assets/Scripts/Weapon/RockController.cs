@@ -120,9 +120,7 @@ public class RockController : MonoBehaviour {
 				
 				int checkCritical = Random.Range(0,100);
 				
-				if(count == 1)
-				{}
-				else
+				if(count > 1)
 				{
 					damage *= dameOverUnit;
 				}

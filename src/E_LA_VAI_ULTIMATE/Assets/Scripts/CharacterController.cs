@@ -188,7 +188,7 @@ public class CharacterController : MonoBehaviour {
 			tired=false;
 			}
 		stamina+=Time.deltaTime*staminaRegenRate;
-		if (stamina>100f) stamina=100f;
+		if (stamina>maxStamina) stamina=maxStamina;
 	}
 
 	void OnGUI() {
