@@ -30,7 +30,6 @@ public class BossController : MonoBehaviour {
 	bool playEndmusic = false;
 	public Texture healthBarTexture;
 	public Texture healthBarBackground;
-	GameObject healthBar;
 
 	void Awake(){
 		anim = this.gameObject.GetComponent<Animator> ();
@@ -39,7 +38,6 @@ public class BossController : MonoBehaviour {
 		music = GameObject.Find ("background").GetComponent<StageBossMusic> ();
 		call = GameObject.Find ("Spawn").GetComponent <BossCallSupport> ();
 		control = GameObject.Find ("GameControl").GetComponent<GameControl> ();
-		healthBar = GameObject.Find ("healthbar");
 		support = GameObject.Find ("Spawn").GetComponent<BossCallSupport> ();
 
 		health = 15000;
