@@ -233,20 +233,23 @@ public class StageTests : GameTest
 		Play();
 		SimpleSQL.SimpleSQLManager db = Find<SimpleSQL.SimpleSQLManager>("DataManager");
 		GameObject[] creeps = Prefabs.Creeps.Select(c => Spawn(c, 5, -2.3f)).ToArray();
+		Enemy[] rows = Prefabs.Creeps.Select(c => db.Query<Enemy>("SELECT * FROM creep WHERE name = ?", c)[0]).ToArray();
 		Run("wait 1");
 		for (int i = 0; i < creeps.Length; i++)
 		{
-			string name = Prefabs.Creeps[i];
-			Enemy row = db.Query<Enemy>("SELECT * FROM creep WHERE name = ?", name)[0];
+			Enemy row = rows[i];
 			MonoBehaviour script = creeps[i].GetComponent<MonoBehaviour>();
 			Assert.Equal(row.hp, Field(script, "hp"));
 			Assert.Equal(row.damage, Field(script, "damage"));
 			Assert.Equal(row.attackRange, Field(script, "attackRange"));
 			Assert.Equal(row.gain_score, Field(script, "gain_score"));
-			// Cupidon2..4 and EvilZ2 zigzag at a fixed 0.7 whatever their row's velocity.
-			float speed = name == "EvilZ2" || name.StartsWith("Cupidon") && name != "Cupidon" ? 0.7f : row.velocity;
-			Assert.True(System.Math.Abs(5 - speed - creeps[i].transform.position.x) < 0.01f, name);
+			Assert.True(System.Math.Abs(5 - row.velocity - creeps[i].transform.position.x) < 0.01f, row.name);
+			creeps[i].SendMessage("SlowDown", new float[] { 0.5f, 5 });
 		}
+		// Slowed by half, walkers and flyers alike.
+		Run("wait 1");
+		for (int i = 0; i < creeps.Length; i++)
+			Assert.True(System.Math.Abs(5 - 1.5f * rows[i].velocity - creeps[i].transform.position.x) < 0.01f, rows[i].name);
 	}
 
 	[Fact]

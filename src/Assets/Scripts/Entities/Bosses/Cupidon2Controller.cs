@@ -52,7 +52,7 @@ public class Cupidon2Controller : MonoBehaviour {
 		range = this.gameObject.transform.position.x - target.transform.position.x;
 		anim.SetFloat ("range", range);
 		if (range >= attackRange) {
-			this.transform.Translate (new Vector2 (-0.7f * Time.deltaTime, ySpeed * Time.deltaTime));
+			this.transform.Translate (new Vector2 (-velocity * Time.deltaTime, ySpeed * Time.deltaTime));
 			if (this.transform.position.y >= 0.6f) {
 				ySpeed = negative_ySpeed;
 			} else if (this.transform.position.y <= -0.9f) {

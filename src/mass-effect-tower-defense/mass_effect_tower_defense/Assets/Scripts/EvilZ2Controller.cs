@@ -54,7 +54,7 @@ public class EvilZ2Controller : MonoBehaviour {
 		//---move---
 		if(range>=attackRange)
 		{
-			transform.Translate(new Vector2(-0.7f*Time.deltaTime,ySpeed*Time.deltaTime));
+			transform.Translate(new Vector2(-velocity*Time.deltaTime,ySpeed*Time.deltaTime));
 			if(transform.position.y>=0.7f)
 			{
 				ySpeed=negative_ySpeed;
