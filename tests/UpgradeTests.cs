@@ -103,7 +103,12 @@ public class UpgradeTests : GameTest
 		Assert.Equal("", Label("tip_title"));
 		Assert.Equal("0", Label("cost"));
 
-		Run("press reset");
+		Run("press weapon", "press buy", "press reset");
+		Assert.Equal("I", Label("weapon_level"));
+		Assert.Equal("GUI/Button/UpgradeScreen/Weapon/bow1", Find<UITexture>("weapon").mainTexture.name);
+		Assert.Equal("0", Label("cost"));
+		Run("press buy");
+		Assert.Equal("I", Label("weapon_level"));
 		Assert.Equal("I", Label("strength_level"));
 		Assert.Equal("360", Label("point"));
 		Assert.Equal(0, PlayerPrefs.GetInt("CurrentStrengthLevel"));

@@ -956,6 +956,11 @@ public class ButtonControl : MonoBehaviour {
 		point = pointObtained;
 
 		ResetAllUpgrade();
+		setWeaponButton (currentWeaponLevel);
+		cost = 0;
+		tipLabel = string.Empty;
+		tip = string.Empty;
+		upgradeChoose = 0;
 	}
 
 	//reset all upgrade
