@@ -151,6 +151,9 @@ public class WeaponTests : GameTest
 		Assert.Equal(0.6f * (1 - 0.2f), Velocity(zombie), 0.001);
 		Run("wait 3.5");
 		Assert.Equal(100 - 40 - 20 - 3 * 8, Hp(zombie));
+		// a tap throws them too, the bonus arrow at its bonus damage
+		Run("swipe 300 200 300 200");
+		Assert.Equal(new[] { 1f, 0.5f }, Clones("arrowMultishoot").TakeLast(2).Select(a => (float)Field(a.GetComponent<BowController>(), "damePerArrow")));
 	}
 
 	[Fact]

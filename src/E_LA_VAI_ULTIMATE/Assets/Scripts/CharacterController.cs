@@ -128,6 +128,9 @@ public class CharacterController : MonoBehaviour {
 						float[] shootPara = new float[2]{shootPower,shootScale};
 						newWeapon.SendMessage("ApplyShootPower", shootPara);
 						angle-=angleDiff;
+						if (i>0){
+							newWeapon.SendMessage("SetArrowDame",damePerBonusArrow);
+						}
 					}
 					audios[weaponIndex].Play();
 
