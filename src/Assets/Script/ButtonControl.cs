@@ -956,11 +956,8 @@ public class ButtonControl : MonoBehaviour {
 		point = pointObtained;
 
 		ResetAllUpgrade();
-		setWeaponButton (currentWeaponLevel);
-		cost = 0;
-		tipLabel = string.Empty;
-		tip = string.Empty;
-		upgradeChoose = 0;
+		// back to the saved levels, now reset: weapon button, chosen upgrade and cost too
+		Undo();
 	}
 
 	//reset all upgrade
